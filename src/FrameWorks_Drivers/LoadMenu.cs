@@ -1,0 +1,41 @@
+using System;
+using Cysharp.Threading.Tasks;
+using Cysharp.Threading.Tasks.CompilerServices;
+using Doozy.Engine.Extensions;
+using Doozy.Engine.UI;
+using ST.Save.FrameWorks_Drivers;
+using ST.Save.InterfaceAdapters;
+using ST.UIManager;
+using UnityEngine;
+using UnityEngine.Events;
+using ST.Save.RealizePresenter;
+using ST.Save.ABR;
+using ST.Save.Entity;
+using ST.Stages.ABR;
+
+namespace ST.Save.Frameworks_Drivers
+{
+    /// <summary>
+    /// Fields are set in the Inspector; only _loadMenuView is used here.
+    /// </summary>
+    public class LoadMenu : MonoBehaviour
+    {
+        public UIView _loadMenuView;
+        public UIView _selectView;
+        public RetreatLoadMenu _retreatLoadMenu;
+
+        public async UniTask Advanced()
+        {
+            _loadMenuView.Show();
+            await UniTask.WaitWhile(() => _loadMenuView.isVisible);
+        }
+
+        public async UniTask Retreated()
+        {
+            _loadMenuView.Hide();
+            // Completes once isVisible turns false, so awaiting callers resume only after the view
+            // has finished hiding.
+            await UniTask.WaitWhile(() => _loadMenuView.isVisible);
+        }
+    }
+}
