@@ -11,6 +11,33 @@ namespace ST.Save.Components
 	public class PermanentStageData : Il2CppSystem.Object
 	{
 		[CallerCount(0)]
+		public unsafe virtual void Save(string key, bool value)
+		{
+			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+			// A bool argument goes by the address of the parameter, a string as a native string.
+			IntPtr* ptr = stackalloc IntPtr[2];
+			*ptr = IL2CPP.ManagedStringToIl2Cpp(key);
+			ptr[1] = (IntPtr)(&value);
+			IntPtr intPtr;
+			IL2CPP.il2cpp_runtime_invoke(PermanentStageData.NativeMethodInfoPtr_Save_Public_Virtual_Final_New_Void_String_Boolean_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
+			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		}
+
+		[CallerCount(0)]
+		public unsafe virtual bool Load(string key, bool defaultValue)
+		{
+			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+			IntPtr* ptr = stackalloc IntPtr[2];
+			*ptr = IL2CPP.ManagedStringToIl2Cpp(key);
+			ptr[1] = (IntPtr)(&defaultValue);
+			IntPtr intPtr;
+			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(PermanentStageData.NativeMethodInfoPtr_Load_Public_Virtual_Final_New_Boolean_String_Boolean_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
+			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+			// The result comes back boxed.
+			return *(bool*)IL2CPP.il2cpp_object_unbox(intPtr2);
+		}
+
+		[CallerCount(0)]
 		[CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 886051, XrefRangeEnd = 886068, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
 		public unsafe virtual void LoadAll(string saveFilePath)
 		{

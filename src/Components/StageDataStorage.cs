@@ -11,6 +11,34 @@ namespace ST.Save.Components
 	public class StageDataStorage : Il2CppSystem.Object
 	{
 		[CallerCount(0)]
+		public unsafe virtual void Save(string key, bool value, string stageId)
+		{
+			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+			// Slots follow the native parameter order: key, value (by address), stage id.
+			IntPtr* ptr = stackalloc IntPtr[3];
+			*ptr = IL2CPP.ManagedStringToIl2Cpp(key);
+			ptr[1] = (IntPtr)(&value);
+			ptr[2] = IL2CPP.ManagedStringToIl2Cpp(stageId);
+			IntPtr intPtr;
+			IL2CPP.il2cpp_runtime_invoke(StageDataStorage.NativeMethodInfoPtr_Save_Public_Virtual_Final_New_Void_String_Boolean_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
+			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		}
+
+		[CallerCount(0)]
+		public unsafe virtual bool Load(string key, bool defaultValue, string stageId)
+		{
+			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+			IntPtr* ptr = stackalloc IntPtr[3];
+			*ptr = IL2CPP.ManagedStringToIl2Cpp(key);
+			ptr[1] = (IntPtr)(&defaultValue);
+			ptr[2] = IL2CPP.ManagedStringToIl2Cpp(stageId);
+			IntPtr intPtr;
+			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(StageDataStorage.NativeMethodInfoPtr_Load_Public_Virtual_Final_New_Boolean_String_Boolean_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
+			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+			return *(bool*)IL2CPP.il2cpp_object_unbox(intPtr2);
+		}
+
+		[CallerCount(0)]
 		[CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 886105, XrefRangeEnd = 886122, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
 		public unsafe virtual void LoadAll(string saveFilePath)
 		{

@@ -1,17 +1,10 @@
 using System;
 using Cysharp.Threading.Tasks;
 using Cysharp.Threading.Tasks.CompilerServices;
-using Doozy.Engine.Extensions;
 using Doozy.Engine.UI;
 using ST.Save.FrameWorks_Drivers;
-using ST.Save.InterfaceAdapters;
 using ST.UIManager;
 using UnityEngine;
-using UnityEngine.Events;
-using ST.Save.RealizePresenter;
-using ST.Save.ABR;
-using ST.Save.Entity;
-using ST.Stages.ABR;
 
 namespace ST.Save.Frameworks_Drivers
 {

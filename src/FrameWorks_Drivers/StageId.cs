@@ -3,7 +3,7 @@ using ST.Stage.ApplicationBusinessRules;
 
 namespace ST.Save.FrameWorks_Drivers
 {
-    public class StageId
+    public class StageId : IStageId
     {
         public StageHistory _stageHistory { get; set; }
 

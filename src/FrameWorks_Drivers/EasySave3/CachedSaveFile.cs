@@ -9,12 +9,26 @@ using Il2CppInterop.Runtime.InteropTypes.Arrays;
 
 namespace ST.Save.Frameworks_Drivers.EasySave3;
 
-public class CachedSaveFile : Il2CppSystem.Object
+public class CachedSaveFile : Il2CppSystem.Object, ApplicationBusinessRules.ISaveFile
 {
   private static readonly IntPtr NativeFieldInfoPtr__cachedDiff;
   private static readonly IntPtr NativeMethodInfoPtr_Save_Public_Virtual_Final_New_Void_String_T_0;
   private static readonly IntPtr NativeMethodInfoPtr_Commit_Public_Void_ES3Settings_0;
   private static readonly IntPtr NativeMethodInfoPtr__ctor_Public_Void_0;
+
+  [CallerCount(0)]
+  public virtual unsafe void Save<T>(string name, T t)
+  {
+    IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this);
+    IL2CPP.ManagedException exc;
+    IntPtr* args = stackalloc IntPtr[2];
+    args[0] = IL2CPP.ManagedStringToIl2Cpp(name);
+    // A string goes as a native string, a value type by its address, any other wrapper as its native object.
+    args[1] = typeof (T) == typeof (string) ? IL2CPP.ManagedStringToIl2Cpp(t as string) : typeof (T).IsValueType ? (IntPtr) Unsafe.AsPointer(ref t) : IL2CPP.Il2CppObjectBaseToPtr(t as Il2CppObjectBase);
+    // The method handle closed over T, made once per T.
+    IL2CPP.il2cpp_runtime_invoke(CachedSaveFile.NativeMethodInfoStore<T>.Pointer, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this), (void**) args, out exc);
+    Il2CppException.RaiseExceptionIfNecessary(exc);
+  }
 
   [CallerCount(1)]
   [CachedScanResults(RefRangeStart = 886674, RefRangeEnd = 886675, XrefRangeStart = 886648, XrefRangeEnd = 886674, MetadataInitTokenRva = 0, MetadataInitFlagRva = 0)]

@@ -1,6 +1,5 @@
 using MELRERO.Save.ApplicationBusinessRules.GatewayInterface;
 using MELRERO.UI.MainMenu;
-using MELRERO.UI.Saving;
 using MELRERO.Save.ApplicationBusinessRules;
 using MELRERO.Save.InterfaceAdapters;
 using UnityEngine;

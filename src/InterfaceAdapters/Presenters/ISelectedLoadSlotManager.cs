@@ -1,0 +1,9 @@
+using ST.Save.Frameworks_Drivers;
+
+namespace ST.Save.InterfaceAdapters.Presenters
+{
+    public interface ISelectedLoadSlotManager
+    {
+        void ChangeSelectedLoadSlot(LoadSlot loadSlot);
+    }
+}

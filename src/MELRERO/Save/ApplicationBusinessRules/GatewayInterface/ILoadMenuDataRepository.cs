@@ -1,0 +1,6 @@
+namespace MELRERO.Save.ApplicationBusinessRules.GatewayInterface
+{
+    public interface ILoadMenuDataRepository
+    {
+    }
+}

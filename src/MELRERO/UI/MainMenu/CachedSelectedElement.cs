@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace MELRERO.UI.MainMenu
+{
+    public class CachedSelectedElement : MonoBehaviour
+    {
+    }
+}

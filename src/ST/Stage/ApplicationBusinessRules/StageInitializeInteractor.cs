@@ -1,0 +1,6 @@
+namespace ST.Stage.ApplicationBusinessRules
+{
+    public class StageInitializeInteractor
+    {
+    }
+}

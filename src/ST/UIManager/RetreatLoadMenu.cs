@@ -1,0 +1,6 @@
+namespace ST.UIManager
+{
+    public class RetreatLoadMenu
+    {
+    }
+}
