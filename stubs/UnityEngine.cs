@@ -26,11 +26,6 @@ namespace UnityEngine
         {
             lock (LiveObjects) return LiveObjects.OfType<T>().FirstOrDefault();
         }
-
-        public static void Destroy(Object obj)
-        {
-            lock (LiveObjects) LiveObjects.Remove(obj);
-        }
     }
 
     public class GameObject : Object
