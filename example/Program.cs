@@ -185,7 +185,7 @@ public static class Program
         storage.Delete(nativeFile, "cave");
         StageDataStorage reloadedStorage = new StageDataStorage();
         reloadedStorage.LoadAll(nativeFile);
-        Print("StageDataStorage after Delete(path, cave): stages", string.Join(", ", reloadedStorage._saveDataDictionary.Select(s => s.Key)) + "; forest chestOpened " + reloadedStorage.Load("chestOpened", false, "forest"));
+        Print("StageDataStorage after Delete(path, cave): stages", string.Join(", ", reloadedStorage._saveDataDictionary.Select(s => s.Key)) + "; forest chestOpened " + reloadedStorage.Load("chestOpened", false, "forest") + "; STAGE_DATA_KEY " + StageDataStorage.STAGE_DATA_KEY);
         try
         {
             storage.Delete(nativeFile, "cave");
@@ -236,14 +236,15 @@ public static class Program
 
         LoadSlotFactory factory = new LoadSlotFactory();
         factory.Awake();
-        Print("LoadSlotFactory Awake set _parent", factory._parent != null);
+        Print("LoadSlotFactory Awake set _parent", factory._parent != null ? "a native Transform " + factory._parent.Pointer.ToString("x") : "null");
         Print("LoadSlotFactory Create without a prefab", factory.Create() == null ? "null" : "a view");
-        factory._loadMenuPrefab = new GameObject(NativeGame.NewNative("UnityEngine.CoreModule.dll", "UnityEngine", "GameObject"));
+        GameObject prefab = new GameObject(NativeGame.NewNative("UnityEngine.CoreModule.dll", "UnityEngine", "GameObject"));
+        factory._loadMenuPrefab = prefab;
         Zenject.DiContainer container = new Zenject.DiContainer(NativeGame.NewNative("Zenject.dll", "Zenject", "DiContainer"));
         factory._container = container;
         var view = factory.Create();
         Print("LoadSlotFactory Create with a prefab", view == null ? "null" : "ILoadSlotView over native " + view.Pointer.ToString("x"));
-        Print("LoadSlotFactory _container reads back what was written", factory._container.Pointer == container.Pointer);
+        Print("LoadSlotFactory _loadMenuPrefab / _container read back what was written", (factory._loadMenuPrefab.Pointer == prefab.Pointer) + " / " + (factory._container.Pointer == container.Pointer));
         try
         {
             new PermanentStageData(IntPtr.Zero).Save("bridgeRepaired", true);

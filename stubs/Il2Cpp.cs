@@ -14,9 +14,7 @@ namespace Il2CppInterop.Common.Attributes
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
     public class CallerCountAttribute : Attribute
     {
-        public CallerCountAttribute(int count) { Count = count; }
-
-        public int Count { get; }
+        public CallerCountAttribute(int count) { }
     }
 
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]

@@ -61,8 +61,6 @@ namespace Il2CppSystem.Collections.Generic
 
         public bool TryGetValue(TKey key, out TValue value) => Entries.TryGetValue(key, out value);
 
-        public bool Remove(TKey key) => Entries.TryRemove(key, out _);
-
         public void Clear() => Entries.Clear();
 
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator() => Entries.GetEnumerator();
