@@ -137,14 +137,10 @@ public static class Program
         Console.WriteLine("6. Load menu (LoadMenu)");
         LoadMenu loadMenu = Scene.Component<LoadMenu>("LoadMenu");
         loadMenu._loadMenuView = Scene.Component<UIView>("LoadMenuView");
-        var advanced = loadMenu.Advanced();
-        await Task.Delay(100);
+        await loadMenu.Advanced();
         Print("Advanced: view visible", loadMenu._loadMenuView.isVisible);
-        Print("Advanced completed before Retreated", advanced.GetAwaiter().IsCompleted);
         await loadMenu.Retreated();
         Print("Retreated: view visible", loadMenu._loadMenuView.isVisible);
-        await advanced;
-        Print("Advanced completed after Retreated", advanced.GetAwaiter().IsCompleted);
 
         Console.WriteLine("7. Main menu load button (LoadDriver)");
         LoadMenuDisplayInteractor display = Scene.Component<LoadMenuDisplayInteractor>("LoadMenuDisplay");

@@ -1,4 +1,4 @@
-// Stand-in for UniTask: UniTask as an async return type over a Task, and WaitWhile, which checks its condition
+// Stand-in for UniTask: UniTask as an async return type over a Task, and WaitWhile/WaitUntil, which check their condition
 // once a frame (a frame here is 16 ms, as there is no engine loop).
 using System;
 using System.Runtime.CompilerServices;
@@ -16,6 +16,8 @@ namespace Cysharp.Threading.Tasks
         public TaskAwaiter GetAwaiter() => (_task ?? Task.CompletedTask).GetAwaiter();
 
         public static UniTask WaitWhile(Func<bool> predicate) => new UniTask(WaitWhileAsync(predicate));
+
+        public static UniTask WaitUntil(Func<bool> predicate) => new UniTask(WaitWhileAsync(() => !predicate()));
 
         static async Task WaitWhileAsync(Func<bool> predicate)
         {

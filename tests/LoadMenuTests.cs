@@ -64,7 +64,7 @@ public class LoadMenuTests
     }
 
     [Fact]
-    public async Task AdvancedCompletesOnlyOnceRetreatedHidesTheView()
+    public async Task AdvancedCompletesOnceTheViewIsShownAndRetreatedOnceItIsHidden()
     {
         LoadMenu loadMenu = Scene.Component<LoadMenu>("LoadMenu");
         loadMenu._loadMenuView = Scene.Component<UIView>("LoadMenuView");
@@ -72,11 +72,10 @@ public class LoadMenuTests
         var advanced = loadMenu.Advanced();
         await Task.Delay(100);
         Assert.True(loadMenu._loadMenuView.isVisible);
-        Assert.False(advanced.GetAwaiter().IsCompleted);
+        Assert.True(advanced.GetAwaiter().IsCompleted);
 
         await loadMenu.Retreated();
         Assert.False(loadMenu._loadMenuView.isVisible);
-        await advanced;
     }
 
     [Fact]

@@ -20,7 +20,7 @@ namespace ST.Save.Frameworks_Drivers
         public async UniTask Advanced()
         {
             _loadMenuView.Show();
-            await UniTask.WaitWhile(() => _loadMenuView.isVisible);
+            await UniTask.WaitUntil(() => _loadMenuView.isVisible);
         }
 
         public async UniTask Retreated()
