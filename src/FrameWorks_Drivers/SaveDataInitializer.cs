@@ -29,19 +29,19 @@ namespace ST.Save.FrameWorks_Drivers
 			{
 				// The field offset is looked up from the native field info on each access, so the
 				// managed wrapper never assumes a fixed layout.
-				IntPtr intPtr = (IntPtr)((byte*)(void*)IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__checkPointGateway));
+				IntPtr intPtr = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__checkPointGateway));
 				// The slot holds a native object pointer; zero means the native field is unset, so
 				// the getter returns null rather than wrapping a zero pointer.
-				IntPtr intPtr2 = *(IntPtr*)(void*)intPtr;
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				return (intPtr2 == IntPtr.Zero) ? null : new ICheckPointGateway(intPtr2);
 			}
 			set
 			{
-				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this);
+				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
 				// Stores go through the GC write barrier so the native collector sees the new
 				// reference; a plain pointer write could let the referenced object be collected or
 				// moved unnoticed. A null value stores zero.
-				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)(void*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__checkPointGateway)), IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value));
+				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__checkPointGateway)), IL2CPP.Il2CppObjectBaseToPtr(value));
 			}
 		}
 
@@ -49,14 +49,14 @@ namespace ST.Save.FrameWorks_Drivers
 		{
 			get
 			{
-				IntPtr intPtr = (IntPtr)((byte*)(void*)IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemSaver));
-				IntPtr intPtr2 = *(IntPtr*)(void*)intPtr;
+				IntPtr intPtr = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemSaver));
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				return (intPtr2 == IntPtr.Zero) ? null : new IItemSaver(intPtr2);
 			}
 			set
 			{
-				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this);
-				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)(void*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemSaver)), IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value));
+				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemSaver)), IL2CPP.Il2CppObjectBaseToPtr(value));
 			}
 		}
 
@@ -64,14 +64,14 @@ namespace ST.Save.FrameWorks_Drivers
 		{
 			get
 			{
-				IntPtr intPtr = (IntPtr)((byte*)(void*)IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemShortcutLoader));
-				IntPtr intPtr2 = *(IntPtr*)(void*)intPtr;
+				IntPtr intPtr = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemShortcutLoader));
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				return (intPtr2 == IntPtr.Zero) ? null : new IItemShortcutLoader(intPtr2);
 			}
 			set
 			{
-				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this);
-				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)(void*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemShortcutLoader)), IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value));
+				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+				IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__itemShortcutLoader)), IL2CPP.Il2CppObjectBaseToPtr(value));
 			}
 		}
 
@@ -80,14 +80,14 @@ namespace ST.Save.FrameWorks_Drivers
 		public unsafe SaveDataInitializer(ICheckPointGateway checkPointGateway, IItemSaver itemSaver, IItemShortcutLoader itemShortcutLoader)
 			: this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<SaveDataInitializer>.NativeClassPtr))
 		{
-			IntPtr exc = default(IntPtr);
+			IntPtr exc;
 			// Argument slots must follow the native constructor's parameter order: checkpoint
 			// store, item saver, shortcut loader.
 			void** ptr = stackalloc void*[3];
-			*ptr = (void*)IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)checkPointGateway);
-			ptr[1] = (void*)IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)itemSaver);
-			ptr[2] = (void*)IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)itemShortcutLoader);
-			nint num = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_ICheckPointGateway_IItemSaver_IItemShortcutLoader_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this), (void**)ptr, out exc);
+			*ptr = (void*)IL2CPP.Il2CppObjectBaseToPtr(checkPointGateway);
+			ptr[1] = (void*)IL2CPP.Il2CppObjectBaseToPtr(itemSaver);
+			ptr[2] = (void*)IL2CPP.Il2CppObjectBaseToPtr(itemShortcutLoader);
+			IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_ICheckPointGateway_IItemSaver_IItemShortcutLoader_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), ptr, out exc);
 			// A native exception reported through exc is rethrown here as a managed exception; the
 			// constructor otherwise completes silently.
 			Il2CppException.RaiseExceptionIfNecessary(exc);
@@ -98,11 +98,11 @@ namespace ST.Save.FrameWorks_Drivers
 		public virtual unsafe void Initialize(string saveFilePath)
 		{
 			// Throws if this wrapper has no native pointer, before any argument is converted.
-			IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this);
-			IntPtr exc = default(IntPtr);
+			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+			IntPtr exc;
 			void** ptr = stackalloc void*[1];
 			*ptr = (void*)IL2CPP.ManagedStringToIl2Cpp(saveFilePath);
-			nint num = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Initialize_Public_Virtual_Final_New_Void_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase)this), (void**)ptr, out exc);
+			IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Initialize_Public_Virtual_Final_New_Void_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), ptr, out exc);
 			Il2CppException.RaiseExceptionIfNecessary(exc);
 		}
 
