@@ -23,16 +23,16 @@ public class BackUpSaver : Il2CppSystem.Object
   {
     // Throws if this wrapper no longer points at a native object. The result is discarded and
     // fetched again for the call.
-    IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this);
+    IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
     IL2CPP.ManagedException exc;
     IntPtr* args = stackalloc IntPtr[1];
     // A null settings becomes a null native argument rather than an exception.
-    args[0] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase) settings);
-    IntPtr num = IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_RestoreOrNothing_Public_Boolean_ES3Settings_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this), (void**) args, out exc);
+    args[0] = IL2CPP.Il2CppObjectBaseToPtr(settings);
+    IntPtr num = IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_RestoreOrNothing_Public_Boolean_ES3Settings_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**) args, out exc);
     // A native exception is rethrown here, before the return value is read.
     Il2CppException.RaiseExceptionIfNecessary(exc);
     // The runtime returns the bool boxed, and the unboxed pointer is read directly.
-    return *(bool*) (IntPtr) IL2CPP.il2cpp_object_unbox(num);
+    return *(bool*) IL2CPP.il2cpp_object_unbox(num);
   }
 
   [CallerCount(0)]
@@ -41,23 +41,23 @@ public class BackUpSaver : Il2CppSystem.Object
   {
     IL2CPP.ManagedException exc;
     IntPtr* args = stackalloc IntPtr[1];
-    args[0] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase) settings);
+    args[0] = IL2CPP.Il2CppObjectBaseToPtr(settings);
     // Static method, so no instance pointer is passed.
     IntPtr num = IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_NeedRestoreBackUp_Private_Static_Boolean_ES3Settings_0, IntPtr.Zero, (void**) args, out exc);
     Il2CppException.RaiseExceptionIfNecessary(exc);
-    return *(bool*) (IntPtr) IL2CPP.il2cpp_object_unbox(num);
+    return *(bool*) IL2CPP.il2cpp_object_unbox(num);
   }
 
   [CallerCount(0)]
   [CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 886628, XrefRangeEnd = 886631, MetadataInitTokenRva = 0, MetadataInitFlagRva = 0)]
   public virtual unsafe void BeginSave(string saveFilePath)
   {
-    IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this);
+    IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
     IL2CPP.ManagedException exc;
     IntPtr* args = stackalloc IntPtr[1];
     // The path is copied into a new native string on every call.
     args[0] = IL2CPP.ManagedStringToIl2Cpp(saveFilePath);
-    IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_BeginSave_Public_Virtual_Final_New_Void_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this), (void**) args, out exc);
+    IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_BeginSave_Public_Virtual_Final_New_Void_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**) args, out exc);
     Il2CppException.RaiseExceptionIfNecessary(exc);
   }
 
@@ -65,11 +65,11 @@ public class BackUpSaver : Il2CppSystem.Object
   [CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 886631, XrefRangeEnd = 886636, MetadataInitTokenRva = 0, MetadataInitFlagRva = 0)]
   public virtual unsafe void EndSave(string saveFilePath)
   {
-    IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this);
+    IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
     IL2CPP.ManagedException exc;
     IntPtr* args = stackalloc IntPtr[1];
     args[0] = IL2CPP.ManagedStringToIl2Cpp(saveFilePath);
-    IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_EndSave_Public_Virtual_Final_New_Void_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this), (void**) args, out exc);
+    IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr_EndSave_Public_Virtual_Final_New_Void_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**) args, out exc);
     Il2CppException.RaiseExceptionIfNecessary(exc);
   }
 
@@ -79,7 +79,7 @@ public class BackUpSaver : Il2CppSystem.Object
     : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<BackUpSaver>.NativeClassPtr))
   {
     IL2CPP.ManagedException exc;
-    IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppObjectBase) this), (void**) null, out exc);
+    IL2CPP.il2cpp_runtime_invoke(BackUpSaver.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**) null, out exc);
     Il2CppException.RaiseExceptionIfNecessary(exc);
   }
 
@@ -122,7 +122,7 @@ public class BackUpSaver : Il2CppSystem.Object
     set
     {
       // Stores a new native copy of the value in the static field that all callers share.
-      IL2CPP.il2cpp_field_static_set_value(BackUpSaver.NativeFieldInfoPtr_SAVE_COMPLETED_MARK, (void*) (IntPtr) IL2CPP.ManagedStringToIl2Cpp(value));
+      IL2CPP.il2cpp_field_static_set_value(BackUpSaver.NativeFieldInfoPtr_SAVE_COMPLETED_MARK, (void*) IL2CPP.ManagedStringToIl2Cpp(value));
     }
   }
 }
