@@ -130,7 +130,7 @@ namespace ST.Save.Components
 			get
 			{
 				IntPtr val = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(PermanentStageData.NativeFieldInfoPtr__saveData);
-				IntPtr intPtr = *(IntPtr*)((void*)val);
+				IntPtr intPtr = *(IntPtr*)val;
 				return (intPtr == IntPtr.Zero) ? null : new Il2CppSystem.Collections.Generic.Dictionary<string, bool>(intPtr);
 			}
 			set

@@ -78,9 +78,8 @@ namespace ST.Save.Components
 			IntPtr* ptr = stackalloc IntPtr[2];
 			*ptr = IL2CPP.ManagedStringToIl2Cpp(saveFilePath);
 			ptr[1] = IL2CPP.ManagedStringToIl2Cpp(stageId);
-			void** ptr2 = (void**)ptr;
 			IntPtr intPtr;
-			IL2CPP.il2cpp_runtime_invoke(StageDataStorage.NativeMethodInfoPtr_Delete_Public_Virtual_Final_New_Void_String_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), ptr2, out intPtr);
+			IL2CPP.il2cpp_runtime_invoke(StageDataStorage.NativeMethodInfoPtr_Delete_Public_Virtual_Final_New_Void_String_String_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, out intPtr);
 			// Turns a native failure during delete into a managed exception. Skipping it would
 			// hide a delete that did not happen.
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
@@ -149,7 +148,7 @@ namespace ST.Save.Components
 			get
 			{
 				IntPtr val = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(StageDataStorage.NativeFieldInfoPtr__saveDataDictionary);
-				IntPtr intPtr = *(IntPtr*)((void*)val);
+				IntPtr intPtr = *(IntPtr*)val;
 				return (intPtr == IntPtr.Zero) ? null : new Il2CppSystem.Collections.Generic.Dictionary<string, Il2CppSystem.Collections.Generic.Dictionary<string, bool>>(intPtr);
 			}
 			set

@@ -36,7 +36,6 @@ namespace ST.Save.Frameworks_Drivers
 			// A native exception comes back through the out pointer and is rethrown here, before
 			// the returned pointer is wrapped.
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
-			IntPtr intPtr3 = intPtr2;
 			ILoadSlotView loadSlotView;
 			// A null native result becomes null, never a view wrapping a zero pointer.
 			if (intPtr2 == IntPtr.Zero)
@@ -45,7 +44,7 @@ namespace ST.Save.Frameworks_Drivers
 			}
 			else
 			{
-				loadSlotView = new ILoadSlotView(intPtr3);
+				loadSlotView = new ILoadSlotView(intPtr2);
 			}
 			return loadSlotView;
 		}
@@ -100,7 +99,7 @@ namespace ST.Save.Frameworks_Drivers
 				// of a wrapper around zero.
 				IntPtr intPtr = *(IntPtr*)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(LoadSlotFactory.NativeFieldInfoPtr__parent));
 				Transform transform;
-				if (intPtr == (IntPtr)0)
+				if (intPtr == IntPtr.Zero)
 				{
 					transform = null;
 				}
@@ -125,7 +124,7 @@ namespace ST.Save.Frameworks_Drivers
 			{
 				IntPtr intPtr = *(IntPtr*)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(LoadSlotFactory.NativeFieldInfoPtr__loadMenuPrefab));
 				GameObject gameObject;
-				if (intPtr == (IntPtr)0)
+				if (intPtr == IntPtr.Zero)
 				{
 					gameObject = null;
 				}
@@ -149,7 +148,7 @@ namespace ST.Save.Frameworks_Drivers
 			{
 				IntPtr intPtr = *(IntPtr*)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(LoadSlotFactory.NativeFieldInfoPtr__container));
 				DiContainer diContainer;
-				if (intPtr == (IntPtr)0)
+				if (intPtr == IntPtr.Zero)
 				{
 					diContainer = null;
 				}
