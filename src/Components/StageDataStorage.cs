@@ -130,7 +130,7 @@ namespace ST.Save.Components
 			get
 			{
 				IntPtr intPtr;
-				IL2CPP.il2cpp_field_static_get_value(StageDataStorage.NativeFieldInfoPtr_STAGE_DATA_KEY, (void*)(&intPtr));
+				IL2CPP.il2cpp_field_static_get_value(StageDataStorage.NativeFieldInfoPtr_STAGE_DATA_KEY, &intPtr);
 				return IL2CPP.Il2CppStringToManaged(intPtr);
 			}
 			set

@@ -116,7 +116,7 @@ public class BackUpSaver : Il2CppSystem.Object
     {
       IntPtr num;
       // Each read builds a new managed string from the native field value.
-      IL2CPP.il2cpp_field_static_get_value(BackUpSaver.NativeFieldInfoPtr_SAVE_COMPLETED_MARK, (void*) &num);
+      IL2CPP.il2cpp_field_static_get_value(BackUpSaver.NativeFieldInfoPtr_SAVE_COMPLETED_MARK, &num);
       return IL2CPP.Il2CppStringToManaged(num);
     }
     set
